@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// An empty subclass lets Unity attach the abstract behaviour as a component.
+    /// </summary>
+    public class WebCamBehaviour : WebCamAbstractBehaviour
+    {
+    }
+}
