@@ -30,6 +30,7 @@ public static class Scenes
 				new GameObject("loading").AddComponent<Loading>();
 				break;
 			case "Animals_Bubbles":
+				Bubbles();
 				break;
 			case "ar":
 				break;
@@ -37,6 +38,48 @@ public static class Scenes
 				Console.WriteLine("no scene named " + scene);
 				break;
 		}
+	}
+
+	/// <summary>
+	/// The puzzle with every public field filled: letters, bubbles (bubbleNN's letter is N), the
+	/// burst that it clones, its GUITextures, Textures and sounds; then the back and reset buttons.
+	/// </summary>
+	static void Bubbles()
+	{
+		GameObject board = new GameObject(puzzle);
+		board.AddComponent<AudioSource>();
+		Component script = board.AddComponent(game.GetType(puzzle));
+		int bubbles = 0;
+		foreach (FieldInfo field in script.GetType().GetFields())
+		{
+			object value;
+			if (field.FieldType == typeof(GameObject))
+			{
+				GameObject go = new GameObject(field.Name);
+				if (field.Name.StartsWith("bubble"))
+				{
+					go.transform.position = new Vector3(0.1f + 0.06f * bubbles++, 0.6f, 0);
+					go.transform.localScale = new Vector3(0.1f, 0.15f, 0);
+					Bubble bubble = go.AddComponent<Bubble>();
+					bubble.letter = field.Name.Substring(6, 1);
+					bubble.puzzle = board;
+					go.AddComponent<RandomPosition>();
+					go.AddComponent<Collider>();
+				}
+				else if (!field.Name.StartsWith("letter"))
+				{
+					go.SetActive(false);
+				}
+				value = go;
+			}
+			else if (field.FieldType == typeof(GUITexture)) value = new GameObject(field.Name).AddComponent<GUITexture>();
+			else if (field.FieldType == typeof(Texture)) value = new Texture { name = field.Name };
+			else if (field.FieldType == typeof(AudioClip)) value = new AudioClip { name = field.Name };
+			else continue;
+			field.SetValue(script, value);
+		}
+		Button("back", new Vector3(-3, 2, 0));
+		Button("reset", new Vector3(3, 2, 0));
 	}
 
 	/// <summary>A button as on the menu: buttonHandlerMenu, and PressEffect with its click sound.</summary>

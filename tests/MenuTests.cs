@@ -17,6 +17,7 @@ public class MenuTests
 	[InlineData("menu", "how", "load level: how", "back")]
 	[InlineData("menu", "play", "load level: loading", "loading")]
 	[InlineData("how", "back", "load level: menu", "play")]
+	[InlineData("Animals_Bubbles", "reset", "load level: Animals_Bubbles", null)]
 	public void EachButtonDoesItsAction(string scene, string button, string printed, string objectAfter)
 	{
 		string output = Play.Scene(scene, "press " + button, "release " + button);
@@ -29,6 +30,7 @@ public class MenuTests
 	{
 		Assert.DoesNotContain("load level", Play.Scene("loading", "wait 0.4"));
 		Assert.Contains("load level: Animals_Bubbles", Play.Commands("wait 0.15"));
+		Assert.NotNull(Play.Find(Scenes.puzzle));
 	}
 
 	[Theory]
