@@ -31,6 +31,7 @@ public class SharkHandler : MonoBehaviour
 		
 		if(canWalk == true)
 		{
+			transform.RotateAround(center.position, Vector3.up, walkSpeed * Time.deltaTime);
 			if (Mathf.Sign(walkSpeed) == 1)
 			{
 				sharkAnim.Play("Swim");
