@@ -2,6 +2,7 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using Vuforia;
 
 public static class Scenes
 {
@@ -33,6 +34,7 @@ public static class Scenes
 				Bubbles();
 				break;
 			case "ar":
+				Ar();
 				break;
 			default:
 				Console.WriteLine("no scene named " + scene);
@@ -80,6 +82,53 @@ public static class Scenes
 		}
 		Button("back", new Vector3(-3, 2, 0));
 		Button("reset", new Vector3(3, 2, 0));
+	}
+
+	/// <summary>
+	/// The marker (its placeholder mesh, tracking and event handler) and under it the animal with
+	/// its handler, its food items and its buttons; then the back button and the AR camera. What is
+	/// under the marker is hidden until the camera finds it.
+	/// </summary>
+	static void Ar()
+	{
+		GameObject target = new GameObject(marker);
+		target.AddComponent<MeshRenderer>();
+		target.AddComponent<MeshFilter>();
+		target.AddComponent<TurnOffBehaviour>();
+		target.AddComponent<TrackableBehaviour>().TrackableName = marker;
+		target.AddComponent<WireframeTrackableEventHandler>();
+		GameObject center = Make("center", target, Vector3.zero);
+		GameObject body = Make(animal, target, new Vector3(0, 0, 1));
+		body.AddComponent<Renderer>();
+		Animation clips = body.AddComponent<Animation>();
+		Component handler = body.AddComponent(game.GetType(animal + "Handler"));
+		foreach (FieldInfo field in handler.GetType().GetFields())
+		{
+			if (field.FieldType == typeof(Transform)) field.SetValue(handler, center.transform);
+			else if (field.FieldType == typeof(Animation)) field.SetValue(handler, clips);
+			else if (field.FieldType == typeof(GameObject)) field.SetValue(handler, Make(field.Name, body, Vector3.zero));
+		}
+		GameObject food = Make("foodItems", target, new Vector3(0.5f, 0, 0.5f));
+		food.AddComponent<Renderer>();
+		food.SetActive(false);
+		string[] names = { "walk", "quadu", "talk", "food", "camera" };
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject button = Make(names[i], target, new Vector3(i - 2, 0, -1));
+			button.AddComponent<AudioSource>();
+			button.AddComponent<Renderer>();
+			button.AddComponent<Collider>();
+			Component script = button.AddComponent(game.GetType("Button" + animal));
+			foreach (FieldInfo field in script.GetType().GetFields())
+			{
+				if (field.FieldType == typeof(AudioClip)) field.SetValue(script, new AudioClip { name = field.Name });
+				else if (field.FieldType == typeof(GameObject)) field.SetValue(script, field.Name == "foodItems" ? food : body);
+			}
+		}
+		foreach (Renderer part in target.GetComponentsInChildren<Renderer>(true)) part.enabled = false;
+		foreach (Collider part in target.GetComponentsInChildren<Collider>(true)) part.enabled = false;
+		Button("back", new Vector3(-3, 2, 0));
+		new GameObject("ARCamera").AddComponent<VideoBackgroundBehaviour>();
 	}
 
 	/// <summary>A button as on the menu: buttonHandlerMenu, and PressEffect with its click sound.</summary>

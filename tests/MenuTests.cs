@@ -14,6 +14,7 @@ public class MenuTests
 	[Theory]
 	[InlineData("menu", "buy", "open url: https://shop.example/p/product/", "buy")]
 	[InlineData("menu", "free", "open url: http://www.markers-site.example/free_markers.pdf", "free")]
+	[InlineData("menu", "ar", "load level: ar", "ARCamera")]
 	[InlineData("menu", "how", "load level: how", "back")]
 	[InlineData("menu", "play", "load level: loading", "loading")]
 	[InlineData("how", "back", "load level: menu", "play")]

@@ -79,6 +79,7 @@ namespace Vuforia
             // The callback only arrives after registration, which needs mTrackableBehaviour to be
             // set, so it is not null here.
             Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
+            PlayerPrefs.SetString("selected_animal", mTrackableBehaviour.TrackableName);
         }
 
         private void OnTrackingLost()
