@@ -87,7 +87,7 @@ public static class Program
 	static void Tap(string name, string message)
 	{
 		GameObject target = Engine.Objects.FirstOrDefault(go => go.name == name && go.activeInHierarchy
-			&& go.GetComponent<Collider>() != null && go.GetComponent<Collider>().enabled);
+			&& go.GetComponent<Collider>() is Collider collider && collider.enabled);
 		if (target == null) Console.WriteLine("nothing to tap named " + name);
 		else target.SendMessage(message, SendMessageOptions.DontRequireReceiver);
 	}

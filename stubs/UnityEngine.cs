@@ -18,7 +18,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Routine> routines = new List<Routine>();
-		internal static double time;
+		static double time;
 		static int frame;
 
 		/// <summary>Set by Application.LoadLevel; the host loads it after the frame and clears it.</summary>

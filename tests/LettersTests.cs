@@ -25,7 +25,7 @@ public class LettersTests
 	{
 		Assert.Equal(letters, Named("letter").Count(go => go.activeSelf));
 		Assert.DoesNotContain(Named("bubble"), go => go.activeSelf);
-		Assert.Equal(1, output.Split('\n').Count(line => line.StartsWith("sound: gameCompleted")));
+		Assert.Equal(1, Play.Count(output, "sound: gameCompleted (" + Scenes.puzzle + ")"));
 	}
 
 	[Theory]
