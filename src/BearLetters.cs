@@ -53,8 +53,8 @@ public class BearLetters : MonoBehaviour {
 				CreateBurst();
 				LeanTween.move	(selectedBubble, new Vector3(0.2817558f, 0.1329529f, 0), 1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale	(selectedBubble, new Vector3(0.143593f, 0.2188083f, 0), 1f).setEase(LeanTweenType.easeOutQuad);
-				// Only the first letter clears the failed flag, so after a reset the delayed hide
-				// and show steps stay blocked until B is picked again.
+				// Only the first letter clears the failed flag; ResetAll has already stopped the
+				// delayed hide and show steps of the failed attempt.
 				puzzleFailed = false;
 			} else {
 				ResetAll();
@@ -137,9 +137,11 @@ public class BearLetters : MonoBehaviour {
 	}
 	
 	void ResetAll() {
-		// Set first so that pending delayBubble and delayLetter coroutines from earlier correct
-		// picks do nothing when they wake.
+		// Set first, and the pending delayBubble and delayLetter coroutines from earlier correct
+		// picks are stopped, so none of them hides a bubble or shows a letter afterwards.
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "B";
 		letterB.SetActive(false);
 		letterE.SetActive(false);
@@ -149,6 +151,10 @@ public class BearLetters : MonoBehaviour {
 		bubbleE.SetActive(true);
 		bubbleA.SetActive(true);
 		bubbleR.SetActive(true);
+		bubbleB.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = b;
 		bubble2.texture = e;
 		bubble3.texture = a;

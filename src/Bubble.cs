@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Sits on each letter bubble. A tap hands this bubble, then its letter, to the puzzle object;
-/// ResetMe puts the bubble back where it started, at the size it started with.
+/// ResetMe stops its tweens and puts the bubble back where it started, at the size it started
+/// with, drifting again from there.
 /// </summary>
 public class Bubble : MonoBehaviour {
 
@@ -23,7 +24,9 @@ public class Bubble : MonoBehaviour {
 	}
 
 	void ResetMe () {
+		LeanTween.cancel (gameObject);
 		transform.position = startPosition;
 		transform.localScale = startScale;
+		gameObject.SendMessage ("pos1", SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -42,8 +42,8 @@ public class CatLetters : MonoBehaviour {
 				CreateBurst();
 				LeanTween.move	(selectedBubble, new Vector3(0.285524f, 0.1476392f, 0), 1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale	(selectedBubble, new Vector3(0.143593f, 0.2188083f, 0), 1f).setEase(LeanTweenType.easeOutQuad);
-				// Clearing the failed flag only on the first letter means delayed steps stay
-				// blocked after a reset until P is picked again.
+				// The failed flag is cleared only on the first letter; ResetAll has already
+				// stopped the delayed steps of the failed attempt.
 				puzzleFailed = false;
 			} else {
 				ResetAll();
@@ -108,9 +108,11 @@ public class CatLetters : MonoBehaviour {
 	}
 	
 	void ResetAll() {
-		// Must be set before the delayed coroutines wake, so bubbles already popped come back and
-		// letters stay hidden.
+		// The flag is set and the delayed coroutines are stopped, so bubbles already popped come
+		// back and letters stay hidden.
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "P";
 		letterP.SetActive(false);
 		letterI.SetActive(false);
@@ -118,6 +120,9 @@ public class CatLetters : MonoBehaviour {
 		bubbleP.SetActive(true);
 		bubbleI.SetActive(true);
 		bubbleG.SetActive(true);
+		bubbleP.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleI.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleG.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = p;
 		bubble2.texture = i;
 		bubble3.texture = g;

@@ -271,6 +271,8 @@ public class CheetahLetters : MonoBehaviour {
 	void ResetAll()
 	{
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "C";
 		letterAcount = 1;
 		letterOcount = 1;

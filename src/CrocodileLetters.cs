@@ -300,6 +300,8 @@ public class CrocodileLetters : MonoBehaviour {
 	void ResetAll()
 	{
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "C";
 		letterCcount = 1;
 		letterOcount = 1;

@@ -98,8 +98,8 @@ public class DilophosaurusLetters : MonoBehaviour {
 				audio.PlayOneShot(bubbleblast);
 				LeanTween.move(selectedBubble,new Vector3(0.1806253f,0.132953f,0f),1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale(selectedBubble, new Vector3(0.143593f,0.2188083f,0f),0.1f).setEase(LeanTweenType.easeOutQuad);
-				// Only the first letter clears puzzleFailed, so the delayed hide and show from an
-				// earlier round stay cancelled until a new attempt starts with D.
+				// Only the first letter clears puzzleFailed; the delayed hide and show from an
+				// earlier round were stopped by ResetAll.
 				puzzleFailed= false;
 			}else{
 				ResetAll();
@@ -299,9 +299,11 @@ public class DilophosaurusLetters : MonoBehaviour {
 	/// not cause an error.
 	/// </summary>
 	void ResetAll(){
-		// This is set first so that any delayBubble or delayLetter coroutines still waiting will
-		// skip their changes when they resume.
+		// This is set first, and any delayBubble or delayLetter coroutines still waiting are
+		// stopped, so they make no changes.
 		puzzleFailed=true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter="D";
 		letterOcount=1;
 		letterScount=1;

@@ -166,6 +166,8 @@ public class DogLetters : MonoBehaviour {
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "D";
 		letterD.SetActive(false);
 		letterO.SetActive(false);
@@ -174,6 +176,10 @@ public class DogLetters : MonoBehaviour {
 		bubbleD.SetActive(true);
 		bubbleO.SetActive(true);
 		bubbleG.SetActive(true);
+
+		bubbleD.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleG.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 
 		bubble1.texture=d;
 		bubble2.texture=o;

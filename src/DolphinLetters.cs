@@ -266,6 +266,8 @@ public class DolphinLetters : MonoBehaviour {
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "A";
 		letterA.SetActive(false);
 		letterN.SetActive(false);
@@ -283,6 +285,14 @@ public class DolphinLetters : MonoBehaviour {
 		bubbleL.SetActive(true);
 		bubbleO.SetActive(true);
 		bubbleP.SetActive(true);
+
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleN.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleT.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleI.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleL.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleP.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		bubble1.texture=a;
 		bubble2.texture=n;

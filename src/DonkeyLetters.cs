@@ -339,6 +339,8 @@ public class DonkeyLetters : MonoBehaviour {
 	{
 		//Puzzle Failed = true!
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		
 		//Set the expected letter back to the beginning
 		expectingLetter = "D";
@@ -358,6 +360,13 @@ public class DonkeyLetters : MonoBehaviour {
 		bubbleK.SetActive(true);
 		bubbleE.SetActive(true);
 		bubbleY.SetActive(true);
+
+		bubbleD.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleN.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleK.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleY.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		//Set bubble textures back to the original
 		bubble1.texture = d;

@@ -258,6 +258,8 @@ public class DuckLetters : MonoBehaviour {
 	{
 		//Puzzle Failed = true!
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		
 		//Set the expected letter back to the beginning
 		expectingLetter = "B";
@@ -273,6 +275,11 @@ public class DuckLetters : MonoBehaviour {
 		bubbleE.SetActive(true);
 		bubbleA.SetActive(true);
 		bubbleR.SetActive(true);
+
+		bubbleB.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		//Set bubble textures back to the original
 		bubble1.texture = b;

@@ -149,11 +149,13 @@ public class EagleLetters : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This sets puzzleFailed before anything else, so that pending coroutines are cancelled. It
+	/// This sets puzzleFailed before anything else, and stops the pending coroutines. It
 	/// then restores the E state, hides all letters, and shows and resets every bubble.
 	/// </summary>
 	void ResetAll(){	
 		puzzleFailed=true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter="E";
 		letterEcount=1;
 		print ("Expecting Letter"+expectingLetter);

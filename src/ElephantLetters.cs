@@ -198,11 +198,13 @@ public class ElephantLetters : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Setting puzzleFailed first cancels any pending delayed hide or show. Then every letter is
+	/// puzzleFailed is set first and any pending delayed hide or show is stopped. Then every letter is
 	/// hidden and every bubble is reactivated and sent ResetMe.
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed=true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter="E";
 		letterAcount=1;
 		

@@ -303,8 +303,8 @@ public class GazelleLetters : MonoBehaviour {
 	IEnumerator delayBubble(GameObject _tweenBubble)
 	{
 		yield return new WaitForSeconds(1f);
-		// puzzleFailed is cleared on correct G, A and Z pops, so delays started before a reset can
-		// still act if one of those follows within the second.
+		// puzzleFailed is cleared on correct G, A and Z pops; ResetAll stops the delays started
+		// before a reset, so none of them acts afterwards.
 		if(!puzzleFailed)
 		{
 			_tweenBubble.SetActive(false);
@@ -334,6 +334,8 @@ public class GazelleLetters : MonoBehaviour {
 	{
 		//Puzzle Failed = true!
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		
 		//Set the expected letter back to the beginning
 		expectingLetter = "G";

@@ -243,6 +243,8 @@ public class GiraffeLetters : MonoBehaviour
 	private void ResetAll()
 	{
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "G";
 		letterAcount = 1;
 		letterG.SetActive (false);

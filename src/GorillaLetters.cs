@@ -230,6 +230,8 @@ public class GorillaLetters : MonoBehaviour
 	private void ResetAll()
 	{
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "G";
 		letterAcount = 1;
 		letterG.SetActive (false);

@@ -294,6 +294,8 @@ public class HorseLetters : MonoBehaviour {
 	{
 		//Puzzle Failed = true!
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		
 		//Set the expected letter back to the beginning
 		expectingLetter = "H";
@@ -311,6 +313,12 @@ public class HorseLetters : MonoBehaviour {
 		bubbleR.SetActive(true);
 		bubbleS.SetActive(true);
 		bubbleE.SetActive(true);
+
+		bubbleH.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleS.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		//Set bubble textures back to the original
 		bubble1.texture = h;

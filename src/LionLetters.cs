@@ -58,8 +58,8 @@ public class LionLetters : MonoBehaviour {
 					// 0.7317558.
 					LeanTween.move(selectedBubble, new Vector3 (0.2817558f ,0.1329529f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
 					LeanTween.scale(selectedBubble, new Vector3 (0.143593f ,0.2188083f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
-					// Only a correct B clears puzzleFailed, so hides and reveals still waiting
-					// from an earlier wrong tap stay blocked until then.
+					// Only a correct B clears puzzleFailed; hides and reveals still waiting at
+					// an earlier wrong tap were stopped by ResetAll.
 					puzzleFailed = false;
 				}
 				else {
@@ -141,6 +141,8 @@ public class LionLetters : MonoBehaviour {
 
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "B";
 		letterB.SetActive(false);
 		letterE.SetActive(false);
@@ -150,6 +152,10 @@ public class LionLetters : MonoBehaviour {
 		bubbleE.SetActive(true);
 		bubbleA.SetActive(true);
 		bubbleR.SetActive(true);
+		bubbleB.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = b;
 		bubble2.texture = e;
 		bubble3.texture = a;

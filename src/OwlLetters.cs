@@ -119,6 +119,8 @@ public class OwlLetters : MonoBehaviour {
 
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "P";
 		letterP.SetActive(false);
 		letterI.SetActive(false);
@@ -126,6 +128,9 @@ public class OwlLetters : MonoBehaviour {
 		bubbleP.SetActive(true);
 		bubbleI.SetActive(true);
 		bubbleG.SetActive(true);
+		bubbleP.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleI.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleG.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = p;
 		bubble2.texture = i;
 		bubble3.texture = g;

@@ -137,8 +137,8 @@ public class ParasaurolophusLetters : MonoBehaviour {
 					// arrives.
 					LeanTween.scale(selectedBubble, new Vector3(0.143593f, 0.2188083f,0), 0.1f).setEase(LeanTweenType.easeOutQuad);	// scale it to the given size
 					letterPcount = 2;	// increment the count (else it would call the if statement with the exact same parameters as this call if it were the 2nd "P" in a word
-					// Only this branch clears the failed state. After a reset, coroutines keep
-					// skipping until the player accepts the opening P again.
+					// Only this branch clears the failed state. A reset stops the coroutines that
+					// were waiting, and new ones start only once the opening P is accepted again.
 					puzzleFailed = false;
 				}else if(letterPcount == 2){
 					expectingLetter = "H";	// now we expect an H
@@ -380,6 +380,8 @@ public class ParasaurolophusLetters : MonoBehaviour {
 	/// </summary>
 	void ResetAll(){	// do this if you select the wrong bubble
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 
 		// reset all the parameters to where they started
 		expectingLetter = "P";

@@ -55,7 +55,7 @@ public class PigLetters : MonoBehaviour {
 					// every slot.
 					LeanTween.move(selectedBubble, new Vector3 (0.285524f ,0.1476392f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
 					LeanTween.scale(selectedBubble, new Vector3 (0.143593f ,0.2188083f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
-					// The only place puzzleFailed is cleared, so pending delayed effects resume
+					// The only place puzzleFailed is cleared, so delayed effects take effect again
 					// only after a correct P.
 					puzzleFailed = false;
 				}
@@ -122,6 +122,8 @@ public class PigLetters : MonoBehaviour {
 
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "P";
 		letterP.SetActive(false);
 		letterI.SetActive(false);
@@ -129,6 +131,9 @@ public class PigLetters : MonoBehaviour {
 		bubbleP.SetActive(true);
 		bubbleI.SetActive(true);
 		bubbleG.SetActive(true);
+		bubbleP.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleI.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleG.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = p;
 		bubble2.texture = i;
 		bubble3.texture = g;

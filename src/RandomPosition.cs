@@ -17,8 +17,8 @@ public class RandomPosition : MonoBehaviour {
 	}
 	void pos1()
 	{
-		// Targets are drawn once in Start, so each instance gets its own path, and that path stays
-		// fixed afterwards.
+		// Targets are drawn each time this runs (in Start, and when a reset puts a bubble back), so
+		// each instance gets its own path.
 		float ranX1 = Random.Range(0.1f,0.3f);
 		float ranY1 = Random.Range(0.1f,-0.3f);
 		

@@ -269,6 +269,8 @@ public class RhinocerosLetters : MonoBehaviour
 	void ResetAll ()
 	{
 		puzzleFailed = true;
+		StopCoroutine ("delayBubble");
+		StopCoroutine ("delayLetter");
 		expectingLetter = "R";
 		letterAcount = 1;
 		letterOcount = 1;

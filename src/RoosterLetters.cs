@@ -221,6 +221,8 @@ public class RoosterLetters : MonoBehaviour {
 	void ResetAll ()
 	{
 		puzzleFailed = true;
+		StopCoroutine ("delayBubble");
+		StopCoroutine ("delayLetter");
 		expectingLetter = "R";
 		letterOcount = 1;
 		letterAcount = 1;

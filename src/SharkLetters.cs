@@ -59,8 +59,8 @@ public class SharkLetters : MonoBehaviour {
 				// Slot x targets are 0.2530717, 0.3878793, 0.52, 0.64 and 0.76912, gaps of roughly
 				// 0.12 to 0.135.
 				LeanTween.move(selectedBubble, new Vector3 (0.2530717f ,0.1337963f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
-				// Only a correct H resets puzzleFailed to false, so effects delayed by a wrong tap
-				// stay blocked until H is tapped.
+				// Only a correct H resets puzzleFailed to false; effects still delayed at a wrong
+				// tap were stopped by ResetAll.
 				puzzleFailed = false;
 			}
 			else {
@@ -158,6 +158,8 @@ public class SharkLetters : MonoBehaviour {
 
 	void ResetAll(){
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "H";
 		letterH.SetActive(false);
 		letterO.SetActive(false);
@@ -169,6 +171,11 @@ public class SharkLetters : MonoBehaviour {
 		bubbleR.SetActive(true);
 		bubbleS.SetActive(true);
 		bubbleE.SetActive(true);
+		bubbleH.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleS.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = h;
 		bubble2.texture = o;
 		bubble3.texture = r;

@@ -181,6 +181,8 @@ public class SheepLetters : MonoBehaviour
 	void ResetAll ()
 	{
 		puzzleFailed = true;
+		StopCoroutine ("delayBubble");
+		StopCoroutine ("delayLetter");
 		expectingLetter = "S";
 		letterEcount = 1;
 		print("Expecting Letter"+expectingLetter);

@@ -57,8 +57,8 @@ public class SwanLetters : MonoBehaviour {
 				// each sized 0.143593 by 0.2188083.
 				LeanTween.move(selectedBubble, new Vector3 (0.2817558f ,0.1329529f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale(selectedBubble, new Vector3 (0.143593f ,0.2188083f , 0f),1f).setEase(LeanTweenType.easeOutQuad);
-				// A correct B is the only place puzzleFailed is cleared, so blocked delayed
-				// effects run again only after a fresh start.
+				// A correct B is the only place puzzleFailed is cleared, so delayed effects run
+				// again only after a fresh start.
 				puzzleFailed = false;
 			}
 			else {
@@ -140,9 +140,11 @@ public class SwanLetters : MonoBehaviour {
 	}
 
 	void ResetAll(){
-		// puzzleFailed stays true until the next correct B, blocking any delayBubble or
-		// delayLetter still waiting.
+		// puzzleFailed stays true until the next correct B, and any delayBubble or delayLetter
+		// still waiting is stopped.
 		puzzleFailed = true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter = "B";
 		letterB.SetActive(false);
 		letterE.SetActive(false);
@@ -152,6 +154,10 @@ public class SwanLetters : MonoBehaviour {
 		bubbleE.SetActive(true);
 		bubbleA.SetActive(true);
 		bubbleR.SetActive(true);
+		bubbleB.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		bubble1.texture = b;
 		bubble2.texture = e;
 		bubble3.texture = a;

@@ -160,11 +160,13 @@ public class TrexLetters : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Restores all bubbles, slots and textures. The puzzleFailed flag cancels pending delayed
-	/// changes.
+	/// Restores all bubbles, slots and textures. Pending delayed changes are stopped, and the
+	/// puzzleFailed flag is set.
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed=true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter="B";
 		
 		letterB.SetActive(false);
@@ -176,6 +178,11 @@ public class TrexLetters : MonoBehaviour {
 		bubbleE.SetActive(true);
 		bubbleA.SetActive(true);
 		bubbleR.SetActive(true);
+
+		bubbleB.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleA.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		bubble1.texture=b;
 		bubble2.texture=e;

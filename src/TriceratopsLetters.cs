@@ -407,11 +407,13 @@ public class TriceratopsLetters : MonoBehaviour
 
     /// <summary>
     /// Puts the round back to its Start state and also brings every bubble back. puzzleFailed is
-    /// set first, so coroutines already waiting won't undo this reset.
+    /// set first and the coroutines already waiting are stopped, so they won't undo this reset.
     /// </summary>
     void ResetAll()
     {
         this.puzzleFailed = true;
+        StopCoroutine("delayBubble");
+        StopCoroutine("delayLetter");
 
         this.expectingLetter = "T";
         this.letterOcount = 1;

@@ -428,12 +428,14 @@ public class TyrannosaurusLetters : MonoBehaviour
     }
 
     /// <summary>
-    /// puzzleFailed is set before anything else, so coroutines from before the reset don't hide
-    /// bubbles or show letters afterward. All five counters return to 1.
+    /// puzzleFailed is set before anything else and coroutines from before the reset are stopped,
+    /// so they don't hide bubbles or show letters afterward. All five counters return to 1.
     /// </summary>
     void ResetAll()
     {
         this.puzzleFailed = true;
+        StopCoroutine("delayBubble");
+        StopCoroutine("delayLetter");
 
         this.expectingLetter = "T";
         this.letterNcount = 1;

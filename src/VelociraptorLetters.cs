@@ -107,8 +107,8 @@ public class VelociraptorLetters : MonoBehaviour
                 LeanTween.move(selectedBubble, new Vector3(0.1923661f, 0.132953f, 0f), 1f).setEase(LeanTweenType.easeOutQuad);
                 LeanTween.scale(selectedBubble, new Vector3(0.143593f, 0.2188083f, 0f), 0.1f).setEase(LeanTweenType.easeOutQuad);
                 // Only the first letter clears the failed flag. This re-arms the delayed hide and
-                // reveal after a reset, and it also lets coroutines still pending from before the
-                // reset go ahead.
+                // reveal after a reset; coroutines still pending from before the reset were
+                // stopped by ResetAll.
                 puzzleFailed = false;
             }
             else
@@ -349,13 +349,15 @@ public class VelociraptorLetters : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets puzzleFailed first so pending delay coroutines do nothing. It then hides every letter,
+    /// Sets puzzleFailed first and stops the pending delay coroutines. It then hides every letter,
     /// shows every bubble, and sends ResetMe to each bubble; bubbles that have no receiver ignore
     /// the message.
     /// </summary>
     void ResetAll()
     {
         puzzleFailed = true;
+        StopCoroutine("delayBubble");
+        StopCoroutine("delayLetter");
         expectingLetter = "V";
         letterOcount = 1;
         letterRcount = 1;

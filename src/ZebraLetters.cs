@@ -182,11 +182,13 @@ public class ZebraLetters : MonoBehaviour {
 		audio.PlayOneShot(bubbleblast);
 	}
 	/// <summary>
-	/// Restores every bubble, slot and texture to its start state. The puzzleFailed flag makes
-	/// pending delayed coroutines skip their changes.
+	/// Restores every bubble, slot and texture to its start state. Pending delayed coroutines are
+	/// stopped, and the puzzleFailed flag is set.
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed=true;
+		StopCoroutine("delayBubble");
+		StopCoroutine("delayLetter");
 		expectingLetter="H";
 		
 		letterH.SetActive(false);
@@ -200,6 +202,12 @@ public class ZebraLetters : MonoBehaviour {
 		bubbleR.SetActive(true);
 		bubbleS.SetActive(true);
 		bubbleE.SetActive(true);
+
+		bubbleH.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleO.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleR.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleS.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
+		bubbleE.SendMessage("ResetMe", SendMessageOptions.DontRequireReceiver);
 		
 		bubble1.texture=h;
 		bubble2.texture=o;

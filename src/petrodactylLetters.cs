@@ -321,12 +321,14 @@ public class petrodactylLetters : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the failed flag before anything else so queued coroutines stop. It then hides the
+    /// Sets the failed flag before anything else and stops the queued coroutines. It then hides the
     /// letters, restores the bubbles, and sends ResetMe without requiring a receiver.
     /// </summary>
     void ResetAll()
     {
         puzzleFailed = true;
+        StopCoroutine("delayBubble");
+        StopCoroutine("delayLetter");
         expectingLetter = "P";
         letterOcount = 1;
         letterP.SetActive(false);

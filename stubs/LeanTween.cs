@@ -60,6 +60,9 @@ public static class LeanTween
 		});
 	}
 
+	/// <summary>Drops every tween of the object, where it stands.</summary>
+	public static void cancel(GameObject gameObject) { tweens.RemoveAll(t => t.gameObject == gameObject); }
+
 	/// <summary>A tween of no length lands at once; any other runs on the frames that follow.</summary>
 	static LTDescr Add(GameObject gameObject, Vector3 to, float time, Func<Vector3> get, Action<Vector3> set)
 	{

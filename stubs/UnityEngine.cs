@@ -58,10 +58,16 @@ namespace UnityEngine
 			objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>())
 				.Where(b => b.enabled).ToArray();
 
-		internal static void Start(MonoBehaviour owner, IEnumerator routine)
+		internal static void Start(MonoBehaviour owner, IEnumerator routine, string name = null)
 		{
-			Routine r = new Routine { owner = owner, routine = routine };
+			Routine r = new Routine { owner = owner, routine = routine, name = name };
 			if (Advance(r)) routines.Add(r);
+		}
+
+		/// <summary>Drops the owner's coroutines that were started by that method name.</summary>
+		internal static void Stop(MonoBehaviour owner, string name)
+		{
+			routines.RemoveAll(r => r.owner == owner && r.name == name);
 		}
 
 		static bool Advance(Routine r)
@@ -111,6 +117,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator routine;
+			public string name;
 			public int frame;
 			public double wakeAt;
 		}
@@ -270,8 +277,11 @@ namespace UnityEngine
 		public void StartCoroutine(string methodName, object value)
 		{
 			MethodInfo m = Engine.Find(GetType(), methodName, value == null ? 0 : 1);
-			StartCoroutine((IEnumerator)m.Invoke(this, value == null ? null : new[] { value }));
+			Engine.Start(this, (IEnumerator)m.Invoke(this, value == null ? null : new[] { value }), methodName);
 		}
+
+		/// <summary>Stops this behaviour's coroutines that were started by that method name.</summary>
+		public void StopCoroutine(string methodName) { Engine.Stop(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -28,42 +28,74 @@ public class LettersTests
 		Assert.Equal(1, Play.Count(output, "sound: gameCompleted (" + Scenes.puzzle + ")"));
 	}
 
+	public static readonly TheoryData<string, string> Puzzles = new TheoryData<string, string>
+	{
+		{ "BearLetters", "BEAR" },
+		{ "CatLetters", "PIG" },
+		{ "CheetahLetters", "CHEETAH" },
+		{ "CrocodileLetters", "CROCODILE" },
+		{ "DilophosaurusLetters", "DILOPHOSAURUS" },
+		{ "DogLetters", "DOG" },
+		{ "DolphinLetters", "ANTILOP" },
+		{ "DonkeyLetters", "DONKEY" },
+		{ "DuckLetters", "BEAR" },
+		{ "EagleLetters", "EAGLE" },
+		{ "ElephantLetters", "ELEPHANT" },
+		{ "GazelleLetters", "GAZELLE" },
+		{ "GiraffeLetters", "GIRAFFE" },
+		{ "GorillaLetters", "GORILLA" },
+		{ "HorseLetters", "HORSE" },
+		{ "LionLetters", "BEAR" },
+		{ "OwlLetters", "PIG" },
+		{ "ParasaurolophusLetters", "PARASAUROLOPHUS" },
+		{ "PigLetters", "PIG" },
+		{ "RhinocerosLetters", "RHINOCEROS" },
+		{ "RoosterLetters", "ROOSTER" },
+		{ "SharkLetters", "HORSE" },
+		{ "SheepLetters", "SHEEP" },
+		{ "SwanLetters", "BEAR" },
+		{ "TigerLetters", "HORSE" },
+		{ "TrexLetters", "BEAR" },
+		{ "TriceratopsLetters", "TRICERATOPS" },
+		{ "TyrannosaurusLetters", "TYRANNOSAURUS" },
+		{ "VelociraptorLetters", "VELOCIRAPTOR" },
+		{ "ZebraLetters", "HORSE" },
+		{ "petrodactylLetters", "PTERODACTYL" },
+	};
+
 	[Theory]
-	[InlineData("BearLetters", "BEAR")]
-	[InlineData("CatLetters", "PIG")]
-	[InlineData("CheetahLetters", "CHEETAH")]
-	[InlineData("CrocodileLetters", "CROCODILE")]
-	[InlineData("DilophosaurusLetters", "DILOPHOSAURUS")]
-	[InlineData("DogLetters", "DOG")]
-	[InlineData("DolphinLetters", "ANTILOP")]
-	[InlineData("DonkeyLetters", "DONKEY")]
-	[InlineData("DuckLetters", "BEAR")]
-	[InlineData("EagleLetters", "EAGLE")]
-	[InlineData("ElephantLetters", "ELEPHANT")]
-	[InlineData("GazelleLetters", "GAZELLE")]
-	[InlineData("GiraffeLetters", "GIRAFFE")]
-	[InlineData("GorillaLetters", "GORILLA")]
-	[InlineData("HorseLetters", "HORSE")]
-	[InlineData("LionLetters", "BEAR")]
-	[InlineData("OwlLetters", "PIG")]
-	[InlineData("ParasaurolophusLetters", "PARASAUROLOPHUS")]
-	[InlineData("PigLetters", "PIG")]
-	[InlineData("RhinocerosLetters", "RHINOCEROS")]
-	[InlineData("RoosterLetters", "ROOSTER")]
-	[InlineData("SharkLetters", "HORSE")]
-	[InlineData("SheepLetters", "SHEEP")]
-	[InlineData("SwanLetters", "BEAR")]
-	[InlineData("TigerLetters", "HORSE")]
-	[InlineData("TrexLetters", "BEAR")]
-	[InlineData("TriceratopsLetters", "TRICERATOPS")]
-	[InlineData("TyrannosaurusLetters", "TYRANNOSAURUS")]
-	[InlineData("VelociraptorLetters", "VELOCIRAPTOR")]
-	[InlineData("ZebraLetters", "HORSE")]
-	[InlineData("petrodactylLetters", "PTERODACTYL")]
+	[MemberData(nameof(Puzzles))]
 	public void EveryPuzzleSpellsItsWord(string puzzle, string word)
 	{
 		Load(puzzle);
 		AssertSpelled(Spell(word), word.Length);
+	}
+
+	/// <summary>
+	/// Two right bubbles, then a wrong one while they still slide to their slots: the board is put
+	/// back and drifts again, and nothing of that round shows up once the first letter is popped
+	/// again.
+	/// </summary>
+	[Theory]
+	[MemberData(nameof(Puzzles))]
+	public void AWrongBubbleRightAfterRightOnesPutsTheBoardBackForGood(string puzzle, string word)
+	{
+		Load(puzzle);
+		string[] bubbles = Bubbles(word), letters = bubbles.Select(b => "letter" + b.Substring(6)).ToArray();
+		string wrong = bubbles.First(b => b[6] != word[2] && b != bubbles[1]);
+		Dictionary<string, (Vector3, Vector3)> start = Named("bubble").ToDictionary(b => b.name, b => (b.transform.position, b.transform.localScale));
+		Play.Commands("press " + bubbles[0], "press " + bubbles[1], "press " + wrong);
+		Assert.DoesNotContain(Named("letter"), go => go.activeSelf);
+		Assert.All(Named("bubble"), go => Assert.True(go.activeSelf && go.transform.position == start[go.name].Item1
+			&& (go.name == wrong || go.transform.localScale == start[go.name].Item2), go.name));
+		Play.Commands("press " + bubbles[0], "wait 1.1");
+		Assert.True(Play.Find(letters[0]).activeSelf);
+		Assert.False(Play.Find(letters[1]).activeSelf);
+		GameObject second = Play.Find(bubbles[1]);
+		Assert.True(second.activeSelf);
+		Assert.Equal(start[bubbles[1]].Item1.y, second.transform.position.y);
+		Assert.NotEqual(start[bubbles[1]].Item1.x, second.transform.position.x);
+		Assert.Equal(start[bubbles[1]].Item2, second.transform.localScale);
 	}
 
 	[Fact]
