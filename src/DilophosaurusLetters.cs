@@ -163,7 +163,7 @@ public class DilophosaurusLetters : MonoBehaviour {
 				StartCoroutine("delayLetter",letterP);
 				CreateBurst();
 				audio.PlayOneShot(bubbleblast);
-				LeanTween.move(selectedBubble,new Vector3(0.2334486f,0.132953f,0f),1f).setEase(LeanTweenType.easeOutQuad);
+				LeanTween.move(selectedBubble,new Vector3(0.3959951f,0.132953f,0f),1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale(selectedBubble, new Vector3(0.143593f,0.2188083f,0f),0.1f).setEase(LeanTweenType.easeOutQuad);
 			}else{
 				ResetAll();
@@ -178,7 +178,7 @@ public class DilophosaurusLetters : MonoBehaviour {
 				StartCoroutine("delayLetter",letterH);
 				CreateBurst();
 				audio.PlayOneShot(bubbleblast);
-				LeanTween.move(selectedBubble,new Vector3(0.2334486f,0.132953f,0f),1f).setEase(LeanTweenType.easeOutQuad);
+				LeanTween.move(selectedBubble,new Vector3(0.4570266f,0.132953f,0f),1f).setEase(LeanTweenType.easeOutQuad);
 				LeanTween.scale(selectedBubble, new Vector3(0.143593f,0.2188083f,0f),0.1f).setEase(LeanTweenType.easeOutQuad);
 			}else{
 				ResetAll();
