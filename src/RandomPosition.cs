@@ -46,7 +46,7 @@ public class RandomPosition : MonoBehaviour {
 			LeanTween.moveLocalX(gameObject,ranX1,3f).setEase(LeanTweenType.easeInQuad).setDelay(0.2f);
 			LeanTween.moveLocalY(gameObject,ranX1,3f).setEase(LeanTweenType.easeInQuad).setDelay(3);
 			LeanTween.moveLocalX(gameObject,ranY1,3f).setEase(LeanTweenType.easeInQuad).setDelay(6);
-			LeanTween.moveLocalY(gameObject,ranX2,3f).setEase(LeanTweenType.easeInQuad).setDelay(9f);
+			LeanTween.moveLocalY(gameObject,ranY1,3f).setEase(LeanTweenType.easeInQuad).setDelay(9f);
 			
 			LeanTween.moveLocalX(gameObject,ranX2,3f).setEase(LeanTweenType.easeInQuad).setDelay(12);
 			LeanTween.moveLocalY(gameObject,ranX2,3f).setEase(LeanTweenType.easeInQuad).setDelay(15f);
