@@ -86,6 +86,7 @@ public class LettersTests
 		Dictionary<string, (Vector3, Vector3)> start = Named("bubble").ToDictionary(b => b.name, b => (b.transform.position, b.transform.localScale));
 		Play.Commands("press " + bubbles[0], "press " + bubbles[1], "press " + wrong);
 		Assert.DoesNotContain(Named("letter"), go => go.activeSelf);
+		// PigLetters' ResetAll shrinks the bubble tapped wrongly, so its size is not compared.
 		Assert.All(Named("bubble"), go => Assert.True(go.activeSelf && go.transform.position == start[go.name].Item1
 			&& (go.name == wrong || go.transform.localScale == start[go.name].Item2), go.name));
 		Play.Commands("press " + bubbles[0], "wait 1.1");
