@@ -198,8 +198,8 @@ public class ElephantLetters : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// puzzleFailed is set first and any pending delayed hide or show is stopped. Then every letter is
-	/// hidden and every bubble is reactivated and sent ResetMe.
+	/// puzzleFailed is set first and any pending delayed hide or show is stopped. Then every
+	/// letter is hidden and every bubble is reactivated and sent ResetMe.
 	/// </summary>
 	void ResetAll(){
 		puzzleFailed=true;
