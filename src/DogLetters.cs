@@ -187,7 +187,7 @@ public class DogLetters : MonoBehaviour {
 	}
 	
 	void CreateBurst(){
-		GameObject gm=Instantiate(burstGO, selectedBubble.transform.position,Quaternion.identity) as GameObject;
-		gm.SetActive(true);
+		GameObject burst=Instantiate(burstGO, selectedBubble.transform.position,Quaternion.identity) as GameObject;
+		burst.SetActive(true);
 	}
 }

@@ -307,7 +307,7 @@ public class DolphinLetters : MonoBehaviour {
 	/// Spawns at the tapped bubble's position at call time, before the move tween shifts it.
 	/// </summary>
 	void CreateBurst(){
-		GameObject gm=Instantiate(burstGO, selectedBubble.transform.position,Quaternion.identity) as GameObject;
-		gm.SetActive(true);
+		GameObject burst=Instantiate(burstGO, selectedBubble.transform.position,Quaternion.identity) as GameObject;
+		burst.SetActive(true);
 	}
 }

@@ -448,9 +448,9 @@ public class ParasaurolophusLetters : MonoBehaviour {
 	void CreateBurst(){	// make a particle explosion in the center of the bubble when it reaches its respective letter
 		// The burst spawns at the bubble's position when it is picked, since this runs before the
 		// move tween has advanced.
-		GameObject g = Instantiate(burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
+		GameObject burst = Instantiate(burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
 		// The spawned copy is activated explicitly, so burstGO itself can be left inactive in the
 		// scene.
-		g.SetActive(true);
+		burst.SetActive(true);
 	}
 }

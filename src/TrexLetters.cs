@@ -194,7 +194,7 @@ public class TrexLetters : MonoBehaviour {
 	/// SetActive(true) shows the copy even if burstGO is inactive. Nothing here destroys the copy.
 	/// </summary>
 	void CreateBurst(){
-		GameObject bb = Instantiate (burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
-		bb.SetActive (true);
+		GameObject burst = Instantiate (burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
+		burst.SetActive (true);
 	}
 }

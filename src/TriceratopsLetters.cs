@@ -466,7 +466,7 @@ public class TriceratopsLetters : MonoBehaviour
 	/// </summary>
 	void CreateBurst()
 	{
-		GameObject tt = Instantiate(this.burstGO, this.selectedBubble.transform.position, Quaternion.identity) as GameObject;
-		tt.SetActive(true);
+		GameObject burst = Instantiate(this.burstGO, this.selectedBubble.transform.position, Quaternion.identity) as GameObject;
+		burst.SetActive(true);
 	}
 }

@@ -496,7 +496,7 @@ public class TyrannosaurusLetters : MonoBehaviour
 	/// </summary>
 	void CreateBurst()
 	{
-		GameObject tt = Instantiate(this.burstGO, this.selectedBubble.transform.position, Quaternion.identity) as GameObject;
-		tt.SetActive(true);
+		GameObject burst = Instantiate(this.burstGO, this.selectedBubble.transform.position, Quaternion.identity) as GameObject;
+		burst.SetActive(true);
 	}
 }

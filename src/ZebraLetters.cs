@@ -221,7 +221,7 @@ public class ZebraLetters : MonoBehaviour {
 	/// destroys the copy.
 	/// </summary>
 	void CreateBurst(){
-		GameObject bb = Instantiate (burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
-		bb.SetActive (true);
+		GameObject burst = Instantiate (burstGO, selectedBubble.transform.position, Quaternion.identity) as GameObject;
+		burst.SetActive (true);
 	}
 }
